@@ -1,0 +1,125 @@
+using System;
+using System.Runtime.InteropServices;
+using BonusServer.Plugin.Controllers;
+using BonusServer.Plugin.Models;
+
+namespace BonusServer.Plugin.Controllers
+{
+    [ClassInterface(ClassInterfaceType.None)]
+    [Guid("AC8AACC0-2025-4026-91F1-7B1FF2BA50ED")]
+    [ComSourceInterfaces(typeof(IBonusController))]
+    [ComVisible(true)]
+    public class BonusController : IBonusController
+    {
+        public void Init(string host, string predId, string password)
+        {
+            Framework.Logger.Info("Init(Host=[" + host + "] predId=" + predId + ")");
+
+            // The Framework instance is local and dropped after Init, so any state it keeps for
+            // later requests must live outside this object.
+            Framework framework = new Framework();
+            framework.Init(host, predId, password);
+        }
+
+        public void Final()
+        {
+            Framework.Logger.Info("Final");
+            // Collecting and then waiting for finalizers releases COM wrappers and other
+            // finalizable objects before the host unloads.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
+        public IGetBonusSumResult GetBonusSum(IGetBonusSumParam param)
+        {
+            // Logs identifiers only; the password passed to Init is never written to the log.
+            Framework.Logger.Info("GetBonusSum (PredId=" + param.PredId + ", CardId=" + param.CardId + ")");
+
+            IGetBonusSumResult result = 
+                new WebRequests.GetBonusSumWebRequest(param).SendRequest<GetBonusSumResult>();
+
+            // Dereferences result directly, so a null from SendRequest would throw here rather
+            // than return null to the caller.
+            Framework.Logger.Info(string.Format("BonusSum={0}, BonusActive={1}", result.BonusSum, result.BonusActive));
+
+            return result;
+        }
+
+        public IBillTransaction BillTransactAdd(IBillTransactParam param)
+        {
+            Framework.Logger.Info(string.Format("BillTransactionAdd ({0})", param));
+
+            IBillTransaction result =
+                new WebRequests.BillTransactAddWebRequest(param).SendRequest<BillTransaction>();
+            
+            return result;
+        }
+
+        public void ConfirmTran(string predId, string nodeId, long tranId)
+        {
+            Framework.Logger.Info(string.Format("Confirm transaction (PredId={0}, nodeId={1}, tranId={2})",
+                predId, nodeId, tranId));
+
+            // predId and nodeId are only logged; the request is built from them plus tranId.
+            new WebRequests.ConfirmTranWebRequest(predId, nodeId, tranId).SendRequest();
+        }
+
+        public void CancelTran(string predId, string nodeId, string docId, long tranId)
+        {
+            Framework.Logger.Info(string.Format("Cancel transaction (PredId={0}, nodeId={1}, docId={2}, tranId={3})",
+                predId, nodeId, docId, tranId));
+
+            // Only tranId reaches the server; predId, nodeId and docId appear in the log alone.
+            new WebRequests.CancelTranWebRequest(tranId).SendRequest();
+        }
+
+        public long CardReplace(ICardReplaceParam param)
+        {
+            Framework.Logger.Info(string.Format("CardReplace ({0})", param));
+
+            return new WebRequests.CardReplaceWebRequest(param).SendRequest();
+        }
+
+        public IBonusMoves GetBonusMoves(string predId, string nodeId, DateTime startDate)
+        {
+            Framework.Logger.Info(string.Format("GetBonusMoves (PredId={0}, nodeId={1}, startDate={2})",
+                predId, nodeId, startDate));
+
+            // Returns an empty collection without contacting the server; the start date is only
+            // logged.
+            BonusMoves result = new BonusMoves();
+            return result;
+        }
+
+        public IBonusMoves GetBonusMoves(string predId, string nodeId, long lastId)
+        {
+            Framework.Logger.Info(string.Format("GetBonusMoves (PredId={0}, nodeId={1}, lastId={2})",
+                predId, nodeId, lastId));
+
+            BonusMoves result = new BonusMoves();
+            return result;
+        }
+
+        public IBonusMoves GetBonusMoves(string predId, string nodeId, long startId, long lastId)
+        {
+            Framework.Logger.Info(string.Format("GetBonusMoves (PredId={0}, nodeId={1}, startId={2}, lastId={3})",
+                predId, nodeId, startId, lastId));
+
+            // The server is queried by predId and the id range; nodeId is only logged.
+            var bonusMoves = new WebRequests.BonusMoveWebRequest(predId, startId, lastId).SendRequest<System.Collections.Generic.List<BonusMove>>();
+            BonusMoves result = new BonusMoves();
+            result.Moves.AddRange(bonusMoves);
+            return result;
+        }
+
+        public long AddBonuses(IAddBonuseParam param)
+        {
+            Framework.Logger.Info("AddBonuses");
+
+            // The return value is always 0 whatever the server answers; failures surface only as
+            // exceptions from SendRequest.
+            new WebRequests.AddMultiTranWebRequest(param).SendRequest();
+            return 0;
+        }
+    }
+}
