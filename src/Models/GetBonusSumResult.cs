@@ -1,0 +1,8 @@
+namespace BonusServer.Plugin.Models
+{
+    public class GetBonusSumResult : IGetBonusSumResult
+    {
+        public int BonusSum { get; set; }
+        public int BonusActive { get; set; }
+    }
+}

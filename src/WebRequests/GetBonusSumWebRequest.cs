@@ -1,0 +1,12 @@
+using BonusServer.Plugin.Models;
+
+namespace BonusServer.Plugin.WebRequests
+{
+    public class GetBonusSumWebRequest : WebRequestBase
+    {
+        public GetBonusSumWebRequest(IGetBonusSumParam param)
+            : base("GetBonusSum", param)
+        {
+        }
+    }
+}
