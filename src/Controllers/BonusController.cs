@@ -9,7 +9,7 @@ namespace BonusServer.Plugin.Controllers
     [Guid("AC8AACC0-2025-4026-91F1-7B1FF2BA50ED")]
     [ComSourceInterfaces(typeof(IBonusController))]
     [ComVisible(true)]
-    public class BonusController : IBonusController
+    public class BonusController : IBonusController, IBonusControllerNtv
     {
         public void Init(string host, string predId, string password)
         {
@@ -120,6 +120,83 @@ namespace BonusServer.Plugin.Controllers
             // exceptions from SendRequest.
             new WebRequests.AddMultiTranWebRequest(param).SendRequest();
             return 0;
+        }
+
+        void IBonusControllerNtv.CreateGetBonusSumParamInstance(out IGetBonusSumParam instance)
+        {
+            instance = new GetBonusSumParam();
+        }
+
+        void IBonusControllerNtv.CreateBillTransactParamInstance(out IBillTransactParam instance)
+        {
+            instance = new BillTransactParam();
+        }
+
+        void IBonusControllerNtv.CreateCardReplaceParamInstance(out ICardReplaceParam instance)
+        {
+            instance = new CardReplaceParam();
+        }
+
+        void IBonusControllerNtv.CreateAddBonuseParamInstance(out IAddBonuseParam instance)
+        {
+            instance = new AddBonuseParam();
+        }
+
+        int IBonusControllerNtv.GetBonusSum(IGetBonusSumParam param, out IGetBonusSumResult result)
+        {
+            return Status(() => GetBonusSum(param), out result);
+        }
+
+        int IBonusControllerNtv.BillTransactAdd(IBillTransactParam param, out IBillTransaction result)
+        {
+            return Status(() => BillTransactAdd(param), out result);
+        }
+
+        int IBonusControllerNtv.ConfirmTran(string predId, string nodeId, long tranId)
+        {
+            return Status(() => ConfirmTran(predId, nodeId, tranId));
+        }
+
+        int IBonusControllerNtv.CancelTran(string predId, string nodeId, string docId, long tranId)
+        {
+            return Status(() => CancelTran(predId, nodeId, docId, tranId));
+        }
+
+        int IBonusControllerNtv.GetBonusMoves(string predId, string nodeId, DateTime startDate, out IBonusMoves result)
+        {
+            return Status(() => GetBonusMoves(predId, nodeId, startDate), out result);
+        }
+
+        int IBonusControllerNtv.GetBonusMoves1(string predId, string nodeId, long lastId, out IBonusMoves result)
+        {
+            return Status(() => GetBonusMoves(predId, nodeId, lastId), out result);
+        }
+
+        int IBonusControllerNtv.GetBonusMoves2(string predId, string nodeId, long startId, long lastId, out IBonusMoves result)
+        {
+            return Status(() => GetBonusMoves(predId, nodeId, startId, lastId), out result);
+        }
+
+        private static int Status<T>(Func<T> call, out T result) where T : class
+        {
+            T value = null;
+            int status = Status(() => { value = call(); });
+            result = value;
+            return status;
+        }
+
+        private static int Status(Action call)
+        {
+            try
+            {
+                call();
+                return 0;
+            }
+            catch (Exception e)
+            {
+                Framework.Logger.Error(e);
+                return e.HResult;
+            }
         }
     }
 }

@@ -120,5 +120,20 @@ namespace BonusServer.Plugin.Tests
         {
             Assert.Equal(HttpStatusCode.NotFound, Refusal(() => controller.ConfirmTran(PredId, "1", 999999)));
         }
+
+        [Fact]
+        public void Native_FactoryParamGivesBalance_RefusedCallGivesNonZeroStatus()
+        {
+            AddBonuses(40, "C8");
+            IBonusControllerNtv native = controller;
+            IGetBonusSumParam param;
+            native.CreateGetBonusSumParamInstance(out param);
+            param.CardId = "C8";
+            param.ClientDate = DateTime.Now;
+            IGetBonusSumResult result;
+            Assert.Equal(0, native.GetBonusSum(param, out result));
+            Assert.Equal(40, result.BonusSum);
+            Assert.NotEqual(0, native.ConfirmTran(PredId, "1", 999999));
+        }
     }
 }
