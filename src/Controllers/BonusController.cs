@@ -7,7 +7,6 @@ namespace BonusServer.Plugin.Controllers
 {
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("AC8AACC0-2025-4026-91F1-7B1FF2BA50ED")]
-    [ComSourceInterfaces(typeof(IBonusController))]
     [ComVisible(true)]
     public class BonusController : IBonusController, IBonusControllerNtv
     {
