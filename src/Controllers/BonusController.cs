@@ -48,10 +48,7 @@ namespace BonusServer.Plugin.Controllers
         {
             Framework.Logger.Info(string.Format("BillTransactionAdd ({0})", param));
 
-            IBillTransaction result =
-                new WebRequests.BillTransactAddWebRequest(param).SendRequest<BillTransaction>();
-            
-            return result;
+            return new WebRequests.BillTransactAddWebRequest(param).SendRequest<BillTransaction>();
         }
 
         public void ConfirmTran(string predId, string nodeId, long tranId)
@@ -86,8 +83,7 @@ namespace BonusServer.Plugin.Controllers
 
             // Returns an empty collection without contacting the server; the start date is only
             // logged.
-            BonusMoves result = new BonusMoves();
-            return result;
+            return new BonusMoves();
         }
 
         public IBonusMoves GetBonusMoves(string predId, string nodeId, long lastId)
@@ -95,8 +91,7 @@ namespace BonusServer.Plugin.Controllers
             Framework.Logger.Info(string.Format("GetBonusMoves (PredId={0}, nodeId={1}, lastId={2})",
                 predId, nodeId, lastId));
 
-            BonusMoves result = new BonusMoves();
-            return result;
+            return new BonusMoves();
         }
 
         public IBonusMoves GetBonusMoves(string predId, string nodeId, long startId, long lastId)
